@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+
+public class PostScoreToFbButton : MonoBehaviour {
+	
+	void onGUIUp(iPhoneTouch pTouch) {
+		Debug.Log("Facebook button clicked (Android mode).");
+		// Posting needs an active session; the wall dialog only opens if the session is valid
+		// right after the login dialog call.
+		var isSessionActive = FacebookAndroid.init("YOUR_FACEBOOK_APP_ID");
+		Debug.Log("Initialized.  Is the session already valid? " + isSessionActive);
+		
+		FacebookAndroid.showLoginDialog(new string[] {"publish_stream", "offline_access", "publish_actions"});
+		
+		if(FacebookAndroid.isSessionValid())
+		{
+			// open the standard post to wall dialog which uses a feedURL
+			string feedUrl = "https://market.android.com/details?id=com.example.nameThatCarFree";
+				// Level is zero-based, so one is added to report levels completed as cars named.
+				string caption = String.Format("Name That Car: I just named {0} cars, and scored {1}!", (ApplicationContext.Current.Level+1), ApplicationContext.Current.TotalScore);
+				string imageUrl = "http://www.gamesite.example/sitepics/name_that_car.png";
+				string description = "I dare you to name more cars then me.\r\nInstall 'Name That Car' free on the Android Market.";
+			FacebookAndroid.showPostMessageDialogWithOptions( feedUrl, caption, imageUrl, description );
+			Debug.Log("Sending FACEBOOK data requested.");
+		}
+	}
+}
