@@ -18,7 +18,7 @@ public class ContextTests
 		CarImageList.ConfigureData();
 	}
 	
-	private static string[] Names(int category)
+	internal static string[] Names(int category)
 	{
 		return ((ArrayList)CarImageList.groupedCars[category]).Cast<CarImage>().Select(c => c.Name).ToArray();
 	}
@@ -26,7 +26,7 @@ public class ContextTests
 	/// <summary>
 	/// Marks every car of the category as played but those named.
 	/// </summary>
-	private static void PlayAllBut(int category, params string[] left)
+	internal static void PlayAllBut(int category, params string[] left)
 	{
 		ArrayPrefs2.SetStringArray("Category" + category, Names(category).Except(left).ToArray());
 	}
@@ -119,7 +119,8 @@ public class ContextTests
 		Assert.Equal(new object[] { AchievementManager.ONE_HIT_GUESS_10 }, ApplicationContext.Current.UnlockedAchievements.ToArray());
 		Assert.Equal(100, ApplicationContext.Current.BonusScore);
 		
-		// Level 1 tries category 1 first; back in category 0 only the other car is left.
+		// Level 10 tries category 0 first, where only the other car is left; the one-hit achievement
+		// is not paid again.
 		ApplicationContext.Current.Level = 10;
 		ApplicationContext.Current.StartNextLevel();
 		Assert.Equal(other, ApplicationContext.Current.ImageName);
