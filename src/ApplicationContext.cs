@@ -300,19 +300,14 @@ public class ApplicationContext
 		if(OneTileGuesses >= 50) {
 			UnlockedAchievements.Add(AchievementManager.ONE_HIT_GUESS_50);
 		}
-		// Each streak check resets the counter, so a streak of 5 blocks the 10 and 20 checks in
-		// the same call.
 		if(ConsecutiveGuesses >= 5) {
 			UnlockedAchievements.Add(AchievementManager.IN_A_ROW_5);
-			ConsecutiveGuesses = 0;
 		}
 		if(ConsecutiveGuesses >= 10) {
 			UnlockedAchievements.Add(AchievementManager.IN_A_ROW_10);
-			ConsecutiveGuesses = 0;
 		}
 		if(ConsecutiveGuesses >= 20) {
 			UnlockedAchievements.Add(AchievementManager.IN_A_ROW_20);
-			ConsecutiveGuesses = 0;
 		}
 		
 		// Achievements already shown are collected and removed after the loop, since the list

@@ -17,8 +17,7 @@ public class PostScoreToFbButton : MonoBehaviour {
 		{
 			// open the standard post to wall dialog which uses a feedURL
 			string feedUrl = "https://market.android.com/details?id=com.example.nameThatCarFree";
-				// Level is zero-based, so one is added to report levels completed as cars named.
-				string caption = String.Format("Name That Car: I just named {0} cars, and scored {1}!", (ApplicationContext.Current.Level+1), ApplicationContext.Current.TotalScore);
+				string caption = String.Format("Name That Car: I just named {0} cars, and scored {1}!", ApplicationContext.Current.Level, ApplicationContext.Current.TotalScore);
 				string imageUrl = "http://www.gamesite.example/sitepics/name_that_car.png";
 				string description = "I dare you to name more cars then me.\r\nInstall 'Name That Car' free on the Android Market.";
 			FacebookAndroid.showPostMessageDialogWithOptions( feedUrl, caption, imageUrl, description );

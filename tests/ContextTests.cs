@@ -128,4 +128,19 @@ public class ContextTests
 		Assert.Equal(new object[] { AchievementManager.LEVELS_COMPLETED_10 }, ApplicationContext.Current.UnlockedAchievements.ToArray());
 		Assert.Equal(100, ApplicationContext.Current.BonusScore);
 	}
+	
+	[Fact]
+	public void TwentyRightAnswersInARowUnlockTheStreakAchievements()
+	{
+		ArrayList unlocked = new ArrayList();
+		for (int i = 0; i < 20; i++)
+		{
+			ApplicationContext.Current.StartNextLevel();
+			ApplicationContext.Current.AnswerWasClicked(ApplicationContext.Current.CorrectAnswerID);
+			unlocked.AddRange(ApplicationContext.Current.UnlockedAchievements);
+		}
+		Assert.Single(unlocked.Cast<Achievement>(), a => a == AchievementManager.IN_A_ROW_5);
+		Assert.Single(unlocked.Cast<Achievement>(), a => a == AchievementManager.IN_A_ROW_10);
+		Assert.Single(unlocked.Cast<Achievement>(), a => a == AchievementManager.IN_A_ROW_20);
+	}
 }

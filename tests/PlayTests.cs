@@ -321,7 +321,7 @@ public class PlayTests
 		FinishLevel();
 		string output = Output(() => Program.Tap("facebookButton"));
 		Assert.Contains("Facebook login", output);
-		Assert.Contains("Name That Car: I just named 2 cars, and scored 90!", output);
+		Assert.Contains("Name That Car: I just named 1 cars, and scored 90!", output);
 	}
 	
 	[Fact]
