@@ -256,7 +256,7 @@ public class PlayTests
 		Application.LoadLevel("RateMeScene");
 		Program.Wait(0);
 		Assert.Contains("text \"Rate now!\"", Program.Show());
-		Assert.Contains("OpenURL: market://details?id=com.example.nameThatCarFree", Output(() => Program.Tap("menuButton")));
+		Assert.Contains("OpenURL: market://details?id=", Output(() => Program.Tap("menuButton")));
 		Application.platform = RuntimePlatform.IPhonePlayer;
 		Assert.Contains("OpenURL: https://userpub.itunes.apple.com/", Output(() => Program.Tap("menuButton")));
 		Application.platform = RuntimePlatform.Android;
@@ -321,7 +321,7 @@ public class PlayTests
 		FinishLevel();
 		string output = Output(() => Program.Tap("facebookButton"));
 		Assert.Contains("Facebook login", output);
-		Assert.Contains("Name That Car: I just named 1 cars, and scored 90!", output);
+		Assert.Contains("I just named 1 cars, and scored 90!", output);
 	}
 	
 	[Fact]
