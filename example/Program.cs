@@ -64,7 +64,7 @@ public static class Program
 		return Show();
 	}
 	
-	private static GUIQuadObj Find(string name)
+	public static GUIQuadObj Find(string name)
 	{
 		return UnityEngine.Object.FindSceneObjectsOfType(typeof(GUIQuadObj)).Cast<GUIQuadObj>().FirstOrDefault(q => q.gameObject.name == name);
 	}

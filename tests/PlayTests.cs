@@ -35,9 +35,13 @@ public class PlayTests
 		Assert.Equal("MainMenuScene", Engine.LoadedLevel);
 	}
 	
-	private static T Find<T>(string name) where T : Component
+	/// <summary>
+	/// Loads the scene and runs frames until it has started.
+	/// </summary>
+	private static void Open(string scene)
 	{
-		return UnityEngine.Object.FindSceneObjectsOfType(typeof(GUIQuadObj)).Cast<GUIQuadObj>().First(q => q.gameObject.name == name).GetComponent<T>();
+		Application.LoadLevel(scene);
+		Program.Wait(0);
 	}
 	
 	private static void TapRightAnswer()
@@ -78,9 +82,8 @@ public class PlayTests
 		foreach (var (height, scale) in new[] { (320, 0.5f), (640, 0.75f), (641, 1.0f) })
 		{
 			Screen.height = height;
-			Application.LoadLevel("MainMenuScene");
-			Program.Wait(0);
-			GUIQuadObj play = Find<GUIQuadObj>("playButton");
+			Open("MainMenuScene");
+			GUIQuadObj play = Program.Find("playButton");
 			Assert.Equal(new Vector2(scale, scale), play.mScale);
 			Assert.Equal(new Vector2(480, height - 80 * scale), play.mLocation);
 			MainMenuText text = (MainMenuText)UnityEngine.Object.FindSceneObjectsOfType(typeof(MainMenuText))[0];
@@ -155,7 +158,7 @@ public class PlayTests
 		StartAtMenu();
 		Program.Tap("playButton");
 		Program.Tap("tile4");
-		GUIQuadObj tile = Find<GUIQuadObj>("tile4");
+		GUIQuadObj tile = Program.Find("tile4");
 		Assert.False(tile.mEnabled);
 		Assert.True(tile.mTint.a < 1);
 		Assert.Contains("text \"Choose the right car\"", Program.Show());
@@ -220,8 +223,7 @@ public class PlayTests
 		
 		Program.Tap("playButton");
 		Assert.Equal("GameCompleteScene", Engine.LoadedLevel);
-		Application.LoadLevel("EarnedAchievementsScene");
-		Program.Wait(0);
+		Open("EarnedAchievementsScene");
 		Program.Key(KeyCode.Menu);
 		Assert.True(Engine.HasQuit);
 	}
@@ -253,8 +255,7 @@ public class PlayTests
 	public void TheRateScreenOpensTheStoreAndContinues()
 	{
 		StartAtMenu(100);
-		Application.LoadLevel("RateMeScene");
-		Program.Wait(0);
+		Open("RateMeScene");
 		Assert.Contains("text \"Rate now!\"", Program.Show());
 		Assert.Contains("OpenURL: market://details?id=", Output(() => Program.Tap("menuButton")));
 		Application.platform = RuntimePlatform.IPhonePlayer;
@@ -264,8 +265,7 @@ public class PlayTests
 		Program.Tap("playButton");
 		Assert.Equal("GameScene", Engine.LoadedLevel);
 		Assert.Equal(100, Context.Level);
-		Application.LoadLevel("RateMeScene");
-		Program.Wait(0);
+		Open("RateMeScene");
 		Program.Key(KeyCode.Escape);
 		Assert.True(Engine.HasQuit);
 	}
@@ -307,10 +307,10 @@ public class PlayTests
 		Program.Tap("audioButton");
 		Assert.False(music.isPlaying);
 		Assert.False(GameSettings.IsSoundOn);
-		Assert.Equal(new Vector2(64, 64), Find<GUIQuadObj>("audioButton").mUV);
+		Assert.Equal(new Vector2(64, 64), Program.Find("audioButton").mUV);
 		Program.Tap("audioButton");
 		Assert.True(music.isPlaying);
-		Assert.Equal(new Vector2(0, 64), Find<GUIQuadObj>("audioButton").mUV);
+		Assert.Equal(new Vector2(0, 64), Program.Find("audioButton").mUV);
 	}
 	
 	[Fact]
