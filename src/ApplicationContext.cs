@@ -170,7 +170,7 @@ public class ApplicationContext
 		
 		Debug.Log("CAR TRIVIA - Total car groups: " + CarImageList.groupedCars.Count);
 		ArrayList carGroup = (ArrayList)CarImageList.groupedCars[_categoryID];
-		for(int cnt = 0; cnt < 1000; cnt++) {
+		for(int cnt = 0; cnt < 1000 && carGroup.Count > 0; cnt++) {
 			int rngIndex = UnityEngine.Random.Range(0, carGroup.Count);
 			CarImage rngImage = carGroup[rngIndex] as CarImage;
 			if(!IsStringInPlayedCars(rngImage.Name))

@@ -41,6 +41,19 @@ public class ContextTests
 		PlayAllBut(3);
 		ApplicationContext.Current.StartNextLevel();
 		Assert.Contains(ApplicationContext.Current.ImageName, Names(4));
+		
+		// An empty group is passed over as well.
+		ArrayList group = (ArrayList)CarImageList.groupedCars[4];
+		CarImageList.groupedCars[4] = new ArrayList();
+		try
+		{
+			ApplicationContext.Current.StartNextLevel();
+			Assert.Contains(ApplicationContext.Current.ImageName, Names(5));
+		}
+		finally
+		{
+			CarImageList.groupedCars[4] = group;
+		}
 	}
 	
 	[Fact]
