@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 
@@ -6,14 +7,21 @@ public class PostScoreToFbButton : MonoBehaviour {
 	
 	void onGUIUp(iPhoneTouch pTouch) {
 		Debug.Log("Facebook button clicked (Android mode).");
-		// Posting needs an active session; the wall dialog only opens if the session is valid
-		// right after the login dialog call.
+		// Posting needs an active session; the login dialog completes on a later frame, so the wall
+		// dialog opens once the session is valid.
 		var isSessionActive = FacebookAndroid.init("YOUR_FACEBOOK_APP_ID");
 		Debug.Log("Initialized.  Is the session already valid? " + isSessionActive);
 		
 		FacebookAndroid.showLoginDialog(new string[] {"publish_stream", "offline_access", "publish_actions"});
 		
-		if(FacebookAndroid.isSessionValid())
+		StopCoroutine("PostWhenSessionValid");
+		StartCoroutine("PostWhenSessionValid");
+	}
+	
+	IEnumerator PostWhenSessionValid() {
+		while(!FacebookAndroid.isSessionValid())
+			yield return null;
+		
 		{
 			// open the standard post to wall dialog which uses a feedURL
 			string feedUrl = "https://market.android.com/details?id=com.example.nameThatCarFree";

@@ -321,6 +321,8 @@ public class PlayTests
 		FinishLevel();
 		string output = Output(() => Program.Tap("facebookButton"));
 		Assert.Contains("Facebook login", output);
+		// The post follows once the login dialog has completed, a frame later.
+		output = Output(() => Program.Wait(0.1f));
 		Assert.Contains("I just named 1 cars, and scored 90!", output);
 	}
 	
