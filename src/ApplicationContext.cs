@@ -112,15 +112,15 @@ public class ApplicationContext
 		
 		// Starts from category Level mod 10 and tries each of the ten categories once; if none
 		// gives an unplayed car the game is marked finished.
-		_categoryID = Level % 10;
+		_categoryID = Level % GameSettings.CATEGORY_COUNT;
         CarImage image = null;
 		
-		for(int cnt = 0; cnt < 10; cnt++) {
+		for(int cnt = 0; cnt < GameSettings.CATEGORY_COUNT; cnt++) {
         	image = GetNextImage();
         	if(image != null) break;
         
         	_categoryID++;
-        	if(_categoryID >= 10) {
+        	if(_categoryID >= GameSettings.CATEGORY_COUNT) {
 				_categoryID = 0;
 			}
         }
@@ -227,7 +227,7 @@ public class ApplicationContext
 		// The game counts as finished only when every category's played list is as long as its
 		// group.
 		_didFinishGame = true;
-		for(int cnt = 0; cnt < 10; cnt++) {
+		for(int cnt = 0; cnt < GameSettings.CATEGORY_COUNT; cnt++) {
 			string catPref = "Category" + cnt;
 			string[] catArr = ArrayPrefs2.GetStringArray(catPref);
 			

@@ -56,8 +56,8 @@ public class BaseGui : MonoBehaviour {
 		Debug.Log(String.Format("CAR TRIVIA - Scale: {0}%", Mathf.RoundToInt(_scale * 100)));
 		_scaleVector = new Vector2(_scale, _scale);
 		
-		_textOffset = new Vector2(0, -16 * _scale);
-		_textSmallOffset = new Vector2(0, 8 * _scale);
+		_textOffset = new Vector2(0, GameSettings.TEXT_OFFSET * _scale);
+		_textSmallOffset = new Vector2(0, GameSettings.TEXT_SMALL_OFFSET * _scale);
 		
 		// Adjust backgrounds
 		if(background != null) {

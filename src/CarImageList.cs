@@ -902,10 +902,10 @@ public class CarImageList
 		// The ten groups are collected in an untyped ArrayList. Each element is itself an
 		// ArrayList of CarImage, so readers must cast twice: once to ArrayList for the level, then
 		// to CarImage for the entry.
-		groupedCars = new ArrayList(10);
+		groupedCars = new ArrayList(GameSettings.CATEGORY_COUNT);
 		// Levels are numbered from 1, not 0, to match the IDs used in carImages. The upper bound
-		// 10 must match the highest ID used there, or photos with higher IDs are left out.
-		for (int i = 1; i <= 10; i++)
+		// CATEGORY_COUNT must match the highest ID used there, or photos with higher IDs are left out.
+		for (int i = 1; i <= GameSettings.CATEGORY_COUNT; i++)
 		{
 			// 64 is only the starting capacity. A level holding more photos grows its list
 			// automatically, so the number of entries per ID is not limited by this value.

@@ -36,7 +36,7 @@ public class EarnedAchievementsGui : BaseGui
     {
       rewrdIcons[i].mScale = ScaleVector;
       
-      rewrdIcons[i].mLocation = deco1.mLocation + new Vector2(-280*Scale, -100*Scale + ICON_SPACING*Scale*i);
+      rewrdIcons[i].mLocation = deco1.mLocation + new Vector2(-280*Scale, -ICON_SPACING*Scale + ICON_SPACING*Scale*i);
       
       rewrdIcons[i].mVisible = false;
     }

@@ -30,7 +30,7 @@ public class GameCompleteGui : BaseGui
     // The centre is 100 units plus half the banner height, all scaled, so its top edge sits at
     // 100. For example, a height of 80 at Scale 1 gives y 140.
     levelComplete.mLocation = new Vector2(Screen.width*.5f, 
-                                (100+levelComplete.mHeight*.5f)*Scale);
+                                (GameSettings.MARGIN_TOP+levelComplete.mHeight*.5f)*Scale);
     
     score.mScale = ScaleVector;
     

@@ -282,7 +282,7 @@ public class GameGui : BaseGui
 	
 	private void LoadTextureFromWeb()
 	{
-        imgTexture = new Texture2D(732, 549, TextureFormat.RGB24, false);
+        imgTexture = new Texture2D(GameSettings.IMAGE_WIDTH, GameSettings.IMAGE_HEIGHT, TextureFormat.RGB24, false);
         imageSource = new WWW("http://studio.example/Images/TestCar1.jpg");
         StartCoroutine("loadImageUrl");
 	}
@@ -394,7 +394,7 @@ public class GameGui : BaseGui
 		}
 		
 		float timeToLive = 0.0f;
-		float timeMax = 0.5f;
+		float timeMax = GameSettings.TILE_END_GAME_FADE_DURATION;
 		while(timeToLive < timeMax)
 		{
 			tempColor.a = 1.0f - (timeToLive/timeMax);

@@ -29,7 +29,7 @@ public class LevelCompleteGui : BaseGui
 		facebookButton.mLocation = new Vector2((Screen.width*0.5f), (menuButton.mLocation.y));
 		
 		levelComplete.mScale = ScaleVector;
-		levelComplete.mLocation = new Vector2(Screen.width*0.5f, (100 + (levelComplete.mHeight*0.5f)) * Scale);
+		levelComplete.mLocation = new Vector2(Screen.width*0.5f, (GameSettings.MARGIN_TOP + (levelComplete.mHeight*0.5f)) * Scale);
 		
 		score.mScale = ScaleVector;
 		// The score sits SCORE_SPACING scaled from the title centre. The reward icon sits 96

@@ -38,8 +38,8 @@ public class LevelCompleteText : BaseGui
 		level.TextMaterial = null;
 		level.Enabled = true;
 		level.Location = gui.levelComplete.mLocation + TextOffset;
-		// Shows the current Level against a fixed total of 400.
-		level.Text = string.Format("Level {0} of {1} Completed", ApplicationContext.Current.Level, 400);
+		// Shows the current Level against a fixed total of TOTAL_LEVELS.
+		level.Text = string.Format("Level {0} of {1} Completed", ApplicationContext.Current.Level, GameSettings.TOTAL_LEVELS);
 		
 		score = guiManager.ptrTextMgr.GetGUIText(this.gameObject.layer);
 		score.SetFormat(GetFont(0), TextAlignment.Center, TextAnchor.MiddleCenter, 0.0f, 0.0f);

@@ -9,7 +9,7 @@ public class PostScoreToFbButton : MonoBehaviour {
 		Debug.Log("Facebook button clicked (Android mode).");
 		// Posting needs an active session; the login dialog completes on a later frame, so the wall
 		// dialog opens once the session is valid.
-		var isSessionActive = FacebookAndroid.init("YOUR_FACEBOOK_APP_ID");
+		var isSessionActive = FacebookAndroid.init(GameSettings.FB_APP_ID);
 		Debug.Log("Initialized.  Is the session already valid? " + isSessionActive);
 		
 		FacebookAndroid.showLoginDialog(new string[] {"publish_stream", "offline_access", "publish_actions"});

@@ -30,7 +30,7 @@ public class TileButton : MonoBehaviour
 	private IEnumerator FadeOut()
 	{
 		float timeToLive = 0.0f;
-		float timeMax = 0.25f;
+		float timeMax = GameSettings.TILE_FADE_DURATION;
 		Color tempColor = myQuadObj.Tint;
 		while(timeToLive < timeMax)
 		{
