@@ -160,8 +160,6 @@ public class ApplicationContext
 	/// also happens when the group is empty or fully played.
 	/// </summary>
 	private CarImage GetNextImage() {
-		CarImage image = null;
-		
 		string prefCategory = "Category" + _categoryID;
 		// Also caches the played list that EndLevel extends later.
 		currentPlayedCars = ArrayPrefs2.GetStringArray(prefCategory);
@@ -178,7 +176,7 @@ public class ApplicationContext
 				return rngImage;
 			}
 		}
-		return image;
+		return null;
 	}
 	
 	private bool IsStringInPlayedCars(string str) {

@@ -110,7 +110,7 @@ public class BaseGui : MonoBehaviour {
 	}
 	
 	public static Color GetRGB(int r, int g, int b){
-		return new Color((float)r/255.0f, (float)g/255.0f, (float)b/255.0f);
+		return new Color(r/255.0f, g/255.0f, b/255.0f);
 	}
 	
 	/// <summary>

@@ -97,7 +97,7 @@ public class GameGui : BaseGui
 		carShadow.mLocation = carImage.mLocation;
 		// The shadow's scaled height is the image's unscaled width plus 1%. For width 400 and
 		// shadow height 200 the scale is 2.02.
-		float scl = (float)carImage.mWidth/(float)carShadow.mHeight * 1.01f;
+		float scl = (float)carImage.mWidth/carShadow.mHeight * 1.01f;
 		carShadow.mScale = new Vector2(scl, scl);
 		Debug.Log("CAR SHADOW SCALE: " + scl);
 		
@@ -218,7 +218,7 @@ public class GameGui : BaseGui
 		for(int i = 0; i < currentTiles.Count; i++)
 		{
 			GUIQuadObj temp = currentTiles[i] as GUIQuadObj;
-			GUIQuadObj temp1 = bonusImages[i] as GUIQuadObj;
+			GUIQuadObj temp1 = bonusImages[i];
 			
 			temp.mVisible = true;
 			temp.mEnabled = true;
