@@ -67,10 +67,10 @@ public class GameGui : BaseGui
 		y = (BUTTON_SPACING + (answerButtons[0].mHeight * 0.5f)) * Scale;
 		for (int i = 0; i < answerButtons.Length; i++)
 		{
-			GUIQuadObj temp = answerButtons[i];
+			GUIQuadObj button = answerButtons[i];
 			
-			temp.mScale = ScaleVector;
-			temp.mLocation = new Vector2((MARGIN_LEFT + (temp.mWidth * 0.5f)) * Scale, y);
+			button.mScale = ScaleVector;
+			button.mLocation = new Vector2((MARGIN_LEFT + (button.mWidth * 0.5f)) * Scale, y);
 			
 			y += BUTTON_SPACING * Scale;
 			
@@ -78,8 +78,8 @@ public class GameGui : BaseGui
 			// mVisible to decide which labels to show.
 			bool visible = (ApplicationContext.Current.PossibleAnswers.Length > i);
 			
-			temp.mVisible = visible;
-			temp.mEnabled = visible;
+			button.mVisible = visible;
+			button.mEnabled = visible;
 		}
 		
 		//SCORE LABEL
@@ -146,10 +146,10 @@ public class GameGui : BaseGui
 		AwakeCurrentTiles(this.tiles);
 		
 		// Needs at least one tile. The tutorial glow copies that tile's scale.
-		GUIQuadObj temp2 = tiles[0] as GUIQuadObj;
+		GUIQuadObj firstTile = tiles[0] as GUIQuadObj;
 		
 		//SET TUTORIAL OBJS
-		tutorialBoxGlow.mScale = temp2.mScale;
+		tutorialBoxGlow.mScale = firstTile.mScale;
 		tutorialBoxGlow.mLocation = carImage.mLocation;
 		// The tutorial hints appear only on level 0.
 		tutorialBoxGlow.mVisible = (ApplicationContext.Current.Level == 0);
@@ -165,12 +165,12 @@ public class GameGui : BaseGui
 		// tutorialButtonGlow must not be longer than answerButtons, since both are indexed by i.
 		for (int i = 0; i < tutorialButtonGlow.Length; i++)
 		{
-			GUIQuadObj temp = tutorialButtonGlow[i];
-			GUIQuadObj temp1 = answerButtons[i];
+			GUIQuadObj glow = tutorialButtonGlow[i];
+			GUIQuadObj button = answerButtons[i];
 			
-			temp.mScale = ScaleVector;
-			temp.mLocation = temp1.mLocation;
-			temp.mVisible = false;
+			glow.mScale = ScaleVector;
+			glow.mLocation = button.mLocation;
+			glow.mVisible = false;
 		}
 		
 		// Runs last, so the default texture is replaced only when an image name is set.
@@ -217,12 +217,12 @@ public class GameGui : BaseGui
 		currentTiles = new ArrayList(array);
 		for(int i = 0; i < currentTiles.Count; i++)
 		{
-			GUIQuadObj temp = currentTiles[i] as GUIQuadObj;
-			GUIQuadObj temp1 = bonusImages[i];
+			GUIQuadObj tile = currentTiles[i] as GUIQuadObj;
+			GUIQuadObj bonus = bonusImages[i];
 			
-			temp.mVisible = true;
-			temp.mEnabled = true;
-			temp1.mLocation = temp.mLocation;
+			tile.mVisible = true;
+			tile.mEnabled = true;
+			bonus.mLocation = tile.mLocation;
 		}
 	}
 	
@@ -236,15 +236,15 @@ public class GameGui : BaseGui
 		GameObject[] objs = GameObject.FindGameObjectsWithTag(tag);
 		for (int i = 0; i < objs.Length; i++)
 		{
-			GUIQuadObj temp = objs[i].GetComponent<GUIQuadObj>();
-			temp.mVisible = false;
-			temp.mEnabled = false;
+			GUIQuadObj tile = objs[i].GetComponent<GUIQuadObj>();
+			tile.mVisible = false;
+			tile.mEnabled = false;
 			if (i < split*split)
 			{
-				array.Add(temp);
-				float newScale = (GameSettings.IMAGE_SIZE_ANDROID.x/split)/temp.mWidth;
-				float dx = temp.mWidth * newScale;
-				float dy = temp.mHeight * newScale;
+				array.Add(tile);
+				float newScale = (GameSettings.IMAGE_SIZE_ANDROID.x/split)/tile.mWidth;
+				float dx = tile.mWidth * newScale;
+				float dy = tile.mHeight * newScale;
 				
 				int x = i % split;
 				int y = i / split;
@@ -255,8 +255,8 @@ public class GameGui : BaseGui
 				float xStart = carImage.mLocation.x + ((n + x) * dx);
 				float yStart = carImage.mLocation.y + ((n + y) * dy);
 				
-				temp.mScale = new Vector2(newScale, newScale);
-				temp.mLocation = new Vector2(xStart, yStart);
+				tile.mScale = new Vector2(newScale, newScale);
+				tile.mLocation = new Vector2(xStart, yStart);
 			}
 		}
 		Debug.Log(string.Format("CAR TRIVIA: {0} tiles loaded for'{1}'", array.Count, tag));
@@ -271,10 +271,10 @@ public class GameGui : BaseGui
 		if (ApplicationContext.Current.ImageName != null &&
 			ApplicationContext.Current.ImageName.Length > 0)
 		{
-			Vector2 split = GameSettings.IMAGE_SIZE_ANDROID;
+			Vector2 imageSize = GameSettings.IMAGE_SIZE_ANDROID;
 			
 			TextAsset bindata = Resources.Load("Images/"+ApplicationContext.Current.ImageName, typeof(TextAsset)) as TextAsset;
-		    imgTexture = new Texture2D(Mathf.RoundToInt(split.x), Mathf.RoundToInt(split.y));
+		    imgTexture = new Texture2D(Mathf.RoundToInt(imageSize.x), Mathf.RoundToInt(imageSize.y));
 		    imgTexture.LoadImage(bindata.bytes);
 			carImageMaterial.mainTexture = imgTexture;
 		}
@@ -316,9 +316,9 @@ public class GameGui : BaseGui
 			tutorialButtonArrow.Visible = true;
 			for (int i = 0; i < tutorialButtonGlow.Length; i++)
 			{
-				GUIQuadObj temp = tutorialButtonGlow[i];
-				GUIQuadObj temp1 = answerButtons[i];
-				temp.Visible = temp1.mVisible;
+				GUIQuadObj glow = tutorialButtonGlow[i];
+				GUIQuadObj button = answerButtons[i];
+				glow.Visible = button.mVisible;
 			}
 			
 			guiText.tutorial2Text.Enabled = true;
