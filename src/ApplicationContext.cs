@@ -229,8 +229,8 @@ public class ApplicationContext
 			string catPref = "Category" + cnt;
 			string[] catArr = ArrayPrefs2.GetStringArray(catPref);
 			
-			ArrayList theAL = CarImageList.groupedCars[cnt] as ArrayList;
-			if(catArr.Length != theAL.Count) {
+			ArrayList carGroup = CarImageList.groupedCars[cnt] as ArrayList;
+			if(catArr.Length != carGroup.Count) {
 				_didFinishGame = false;
 				break;
 			}

@@ -909,7 +909,7 @@ public class CarImageList
 		{
 			// 64 is only the starting capacity. A level holding more photos grows its list
 			// automatically, so the number of entries per ID is not limited by this value.
-			ArrayList gg = new ArrayList(64);
+			ArrayList carGroup = new ArrayList(64);
 			// Scanning the whole array once per level keeps each group in the same relative order
 			// as carImages. With ten levels the array is walked ten times, which is ten times its
 			// length in comparisons, run only once.
@@ -922,13 +922,13 @@ public class CarImageList
 				{
 					// The same CarImage object is referenced from both carImages and its group, so
 					// a change to an entry is seen through either path.
-					gg.Add(c);
+					carGroup.Add(c);
 				}
 			}
 			// The group is added even when it is empty, so groupedCars always ends up with exactly
 			// ten elements. Group index = ID − 1, so ID 1 is groupedCars[0] and ID 10 is
 			// groupedCars[9]. Callers can index any level without checking the count.
-			groupedCars.Add(gg);
+			groupedCars.Add(carGroup);
 		}
 	}
 }
