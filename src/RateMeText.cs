@@ -4,7 +4,7 @@ public class RateMeText : BaseGui
 {
 	private GUITextObj menuText;
 	private GUITextObj nextLevelText;
-	private GUITextObj rewardsText;
+	private GUITextObj headingText;
 	private GUITextObj infoText;
 	
 	private RateMeGui gui;
@@ -36,12 +36,12 @@ public class RateMeText : BaseGui
 		
 		
 		//info
-		rewardsText = this.guiManager.ptrTextMgr.GetGUIText(gameObject.layer);
-		rewardsText.SetFormat(GetFont(0), TextAlignment.Center, TextAnchor.MiddleCenter, 0.0f, 0.0f);
-		rewardsText.TextMaterial = null;
-		rewardsText.Enabled = true;
-		rewardsText.Location = gui.deco1.mLocation + new Vector2(0,(-212.0f*Scale));
-		rewardsText.Text = "Rate me";
+		headingText = this.guiManager.ptrTextMgr.GetGUIText(gameObject.layer);
+		headingText.SetFormat(GetFont(0), TextAlignment.Center, TextAnchor.MiddleCenter, 0.0f, 0.0f);
+		headingText.TextMaterial = null;
+		headingText.Enabled = true;
+		headingText.Location = gui.deco1.mLocation + new Vector2(0,(-212.0f*Scale));
+		headingText.Text = "Rate me";
 		
 		infoText = this.guiManager.ptrTextMgr.GetGUIText(gameObject.layer);
 		infoText.SetFormat(GetFont(0), TextAlignment.Center, TextAnchor.MiddleCenter, 1.0f, 0.0f);
